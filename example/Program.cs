@@ -1,0 +1,30 @@
+// Loads the line and device configuration from a folder, prints them and saves them back.
+using Scada.Comm.Drivers.DrvSMQTTClient.Common;
+
+string folder = args.Length > 0 ? args[0] : ".";
+string lineFileName = Path.Combine(folder, MQTTLineConfig.GetFileName(1));
+string deviceFileName = Path.Combine(folder, MQTTDeviceConfig.GetFileName(1));
+
+MQTTLineConfig lineConfig = new MQTTLineConfig();
+if (!lineConfig.Load(lineFileName, out string errMsg))
+    Console.WriteLine(errMsg);
+
+MQTTDeviceConfig deviceConfig = new MQTTDeviceConfig();
+if (!deviceConfig.Load(deviceFileName, out errMsg))
+    Console.WriteLine(errMsg);
+
+MQTTConnectionOptions options = lineConfig.ConnectionOptions;
+Console.WriteLine($"Broker {options.IPAddress}:{options.Port}, user '{options.UserName}'");
+
+foreach (SubConfig config in deviceConfig.SubConfigs)
+{
+    string typeName = KnownTypes.Types
+        .FirstOrDefault(pair => DriverUtils.DataTypeEquals(config.DataType, pair.Value)).Key ?? "unknown type";
+    Console.WriteLine($"Subscription {config.Topic} -> tag {config.TagCode}, {typeName}, active {config.Active}");
+}
+
+foreach (PubConfig config in deviceConfig.PubConfigs)
+    Console.WriteLine($"Publication {config.Topic} <- command {config.CmdNum} {config.CmdCode}, active {config.Active}");
+
+if (!lineConfig.Save(lineFileName, out errMsg) || !deviceConfig.Save(deviceFileName, out errMsg))
+    Console.WriteLine(errMsg);
