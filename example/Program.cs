@@ -1,4 +1,5 @@
-// Loads the line and device configuration from a folder, prints them and saves them back.
+// Loads the line and device configuration from a folder, prints them and saves them back;
+// a file that exists but fails to load is left as it is.
 using Scada.Comm.Drivers.DrvSMQTTClient.Common;
 
 string folder = args.Length > 0 ? args[0] : ".";
@@ -6,11 +7,13 @@ string lineFileName = Path.Combine(folder, MQTTLineConfig.GetFileName(1));
 string deviceFileName = Path.Combine(folder, MQTTDeviceConfig.GetFileName(1));
 
 MQTTLineConfig lineConfig = new MQTTLineConfig();
-if (!lineConfig.Load(lineFileName, out string errMsg))
+bool lineLoaded = lineConfig.Load(lineFileName, out string errMsg);
+if (!lineLoaded)
     Console.WriteLine(errMsg);
 
 MQTTDeviceConfig deviceConfig = new MQTTDeviceConfig();
-if (!deviceConfig.Load(deviceFileName, out errMsg))
+bool deviceLoaded = deviceConfig.Load(deviceFileName, out errMsg);
+if (!deviceLoaded)
     Console.WriteLine(errMsg);
 
 MQTTConnectionOptions options = lineConfig.ConnectionOptions;
@@ -26,5 +29,8 @@ foreach (SubConfig config in deviceConfig.SubConfigs)
 foreach (PubConfig config in deviceConfig.PubConfigs)
     Console.WriteLine($"Publication {config.Topic} <- command {config.CmdNum} {config.CmdCode}, active {config.Active}");
 
-if (!lineConfig.Save(lineFileName, out errMsg) || !deviceConfig.Save(deviceFileName, out errMsg))
+if ((lineLoaded || !File.Exists(lineFileName)) && !lineConfig.Save(lineFileName, out errMsg))
+    Console.WriteLine(errMsg);
+
+if ((deviceLoaded || !File.Exists(deviceFileName)) && !deviceConfig.Save(deviceFileName, out errMsg))
     Console.WriteLine(errMsg);
