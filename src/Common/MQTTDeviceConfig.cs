@@ -70,13 +70,13 @@ public class MQTTDeviceConfig : DeviceConfigBase
         XmlElement xmlRoot = xmlDoc.CreateElement("AcpDeviceConfig");
         xmlDoc.AppendChild(xmlRoot);
 
-        XmlElement subscriptonsElem = ScadaUtils.AppendElem(xmlRoot, "PublishConfigs");
+        XmlElement pubConfElem = ScadaUtils.AppendElem(xmlRoot, "PublishConfigs");
         foreach (PubConfig config in PubConfigs)
-            config.SaveToXml(ScadaUtils.AppendElem(subscriptonsElem, "Publish"));
+            config.SaveToXml(ScadaUtils.AppendElem(pubConfElem, "Publish"));
 
-        XmlElement publicatonsElem = ScadaUtils.AppendElem(xmlRoot, "SubscriptionConfigs");
+        XmlElement subConfElem = ScadaUtils.AppendElem(xmlRoot, "SubscriptionConfigs");
         foreach (SubConfig config in SubConfigs)
-            config.SaveToXml(ScadaUtils.AppendElem(publicatonsElem, "Subscription"));
+            config.SaveToXml(ScadaUtils.AppendElem(subConfElem, "Subscription"));
         // сохранение конфигурации
 
         xmlDoc.Save(writer);
